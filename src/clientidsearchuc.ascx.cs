@@ -205,9 +205,30 @@ public partial class UserControls_ClientIdUC : BaseUC
 
     #region User Defined Methods
 
-    public void BindGroupId() { }
+    public void BindGroupId()
+    {
+        if (dtMappedUsers == null)
+        {
+            dtMappedUsers = UserManager.GetAllMappedRetailUsers();
+        }
+        ddlGroupId.DataSource = dtMappedUsers.DefaultView.ToTable(true, "sLoginGroupId");
+        ddlGroupId.DataTextField = "sLoginGroupId";
+        ddlGroupId.DataBind();
+        if (strSelectFlag == "Y")
+        {
+            ddlGroupId.Items.Insert(0, new ListItem("Select", string.Empty));
+        }
+        if (strUserGroupId.Length > 0)
+        {
+            ddlGroupId.SelectedValue = strUserGroupId;
+        }
+    }
 
-    public void ClearFields() { }
+    public void ClearFields()
+    {
+        txtAuto.Text = string.Empty;
+        ddlGroupId.ClearSelection();
+    }
 
     private static string EscapeFilterValue(string strValue)
     {

@@ -1,0 +1,6 @@
+namespace LORVETRO
+{
+    public class BaseUC : System.Web.UI.UserControl
+    {
+    }
+}
