@@ -19,7 +19,7 @@ namespace LORVETRO.IPOBL
         /// <summary>
         /// Method to fetch the UCC details of a client in a group
         /// </summary>
-        /// <returns>GenericResponse, with ResponseStatus false when the database cannot be read</returns>
+        /// <returns>GenericResponse, ResponseStatus false when the database cannot be read</returns>
         public GenericResponse GetClientUCCDetails(string strClientId, string strGroupId, string strWebAdminConString)
         {
             GenericResponse objResponse = new GenericResponse();
