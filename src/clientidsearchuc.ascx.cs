@@ -121,7 +121,6 @@ public partial class UserControls_ClientIdUC : BaseUC
     public bool ValidateProductAllowed(string strClientId, string strGroupId, int intProductId)
     {
         bool bRes;
-        String strProductMapping=string.Empty;
         if (dtMappedUsers == null)
         {
             dtMappedUsers=  UserManager.GetAllMappedRetailUsers();
@@ -129,8 +128,7 @@ public partial class UserControls_ClientIdUC : BaseUC
         DataRow[] dr = dtMappedUsers.Select("sLoginUserId ='" + EscapeFilterValue(strClientId) + "' and sLoginGroupId ='" + EscapeFilterValue(strGroupId) + "'");
         if (dr.Length > 0 && dr != null)
         {
-            strProductMapping = dr[0]["nProductAllowed"].ToString();
-            if (Convert.ToBoolean(Convert.ToInt32(strProductMapping) & intProductId))
+            if (Convert.ToBoolean(Convert.ToInt32(dr[0]["nProductAllowed"].ToString()) & intProductId))
                 bRes = true;
             else
                 bRes = false;
